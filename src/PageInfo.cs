@@ -23,10 +23,9 @@ namespace CDviewer
         public PageInfo (string fn, List<string> Images = null)
         {
 
-            // A full path is cut down to its file name so the comparisons with Images and the
-            // prefix tests work on bare names.
-            if (fn.Contains ("\\"))
-                fn = Path.GetFileName (fn);
+            // A full path, with '\\' or '/' as its separator, is cut down to its file name so the
+            // comparisons with Images and the prefix tests work on bare names.
+            fn = fn.Substring (fn.LastIndexOfAny (new [] { '\\', '/' }) + 1);
 
             FileName = fn;
 
