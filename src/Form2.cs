@@ -244,8 +244,8 @@ namespace CDviewer
         {
             this.isHideButton = false;
             this.buttonSearch.Show();
-            this.buttonNextPage.Show();
-            this.buttonPrevPage.Show();
+            this.buttonNextPage.Visible = _pageInfo.haveNextPage;
+            this.buttonPrevPage.Visible = _pageInfo.havePrevPage;
             this.plusButton.Show();
             this.fitButton.Show();
             this.minusButton.Show();
