@@ -23,8 +23,8 @@ namespace CDviewer
         public PageInfo (string fn, List<string> Images = null)
         {
 
-            // A full path, with '\\' or '/' as its separator, is cut down to its file name so the
-            // comparisons with Images and the prefix tests work on bare names.
+            // A full path, with a backslash or '/' as its separator, is cut down to its file name
+            // so the comparisons with Images and the prefix tests work on bare names.
             fn = fn.Substring (fn.LastIndexOfAny (new [] { '\\', '/' }) + 1);
 
             FileName = fn;

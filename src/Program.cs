@@ -11,8 +11,6 @@ namespace CDviewer
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             try
             {
                 Application.Run(new Form2());

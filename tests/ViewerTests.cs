@@ -100,7 +100,7 @@ namespace CDviewer.Tests
 
             form.Dispose();
             form = UI.Open(UI.Head);
-            Assert.AreEqual(new[] { "最後のページです" }, UI.Messages(() => UI.Click(next = UI.Find<PictureBox>(form, "buttonNextPage"))));
+            Assert.AreEqual(new[] { "最後のページです" }, UI.Messages(() => UI.Click(form, "buttonNextPage")));
         }
 
         [Test]
