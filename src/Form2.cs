@@ -396,7 +396,10 @@ namespace CDviewer
                 MessageBox.Show("指定された記事画像が見つかりません");
                 return false;
             }
+            // The previous page is released once the new one is read.
+            Bitmap previousOriginal = _original;
             _original = new Bitmap(filePath);
+            if (previousOriginal != null) { previousOriginal.Dispose(); }
 
             //リサイズイベントを限界突破していた場合は再指定
             if (imgWidth != _original.Width || imgHeight != _original.Height)
@@ -651,16 +654,14 @@ namespace CDviewer
         #region 表示位置調整処理
 
         /// <summary>
-        /// Fits the whole page in the panel and centers it on the axis with spare room. The ratios
-        /// here use integer division.
+        /// Fits the whole page in the panel and centers it on the axis with spare room.
         /// </summary>
         private void calc内接(out int Left, out int Top, out int Width, out int Height)
         {
             Top = 0; Left = 0;
             double ratio_original = (double)_original.Width / (double)_original.Height;
-            int ratio_int = _original.Width / _original.Height;
-            int ratio_disp = panel1.Width / panel1.Height;
-            if (ratio_int >= ratio_disp)
+            double ratio_disp = (double)panel1.Width / (double)panel1.Height;
+            if (ratio_original >= ratio_disp)
             {
                 Width = panel1.Width;
                 Height = (int)((double)_original.Height * panel1.Width / _original.Width);
@@ -731,6 +732,8 @@ namespace CDviewer
             // Guards against a zero-size bitmap, which new Bitmap would reject.
             if (newWidth < 1 || newHeight < 1) { return; }
 
+            // The bitmap of the previous size is released once the new one is shown.
+            Bitmap previousResized = _resized;
             _resized = new Bitmap(newWidth, newHeight);
             Graphics gr = Graphics.FromImage(_resized);
             gr.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -738,6 +741,7 @@ namespace CDviewer
             gr.DrawImage(_original, 0, 0, newWidth, newHeight);
             gr.Dispose();
             pictureBox1.Image = _resized;
+            if (previousResized != null) { previousResized.Dispose(); }
 
             // The ratio is stored only after the position math, because that math divides by the
             // previous zoom.
@@ -1131,7 +1135,7 @@ namespace CDviewer
                             // unchanged. Example: (100,300,400,900) joined with (50,1300,200,100)
                             // gives (50,300,450,1100).
                             tmpInt = fRect.Y <= y ? fRect.Y : y;
-                            if (fRect.Height + fRect.Y < y + h) { fRect.Height = y + h - tmpInt; }
+                            fRect.Height = fRect.Height + fRect.Y > y + h ? fRect.Height + fRect.Y - tmpInt : y + h - tmpInt;
                             fRect.Y = tmpInt;
 
                             tmpInt = fRect.X > x ? x : fRect.X;
@@ -1148,7 +1152,11 @@ namespace CDviewer
 
             // result is still null unless at least one part has P1 and M1, so such a string needs
             // one.
-            gr.FillRegion(new SolidBrush(Color.FromArgb(64, 255, 255, 0)), result);
+            SolidBrush brush = new SolidBrush(Color.FromArgb(64, 255, 255, 0));
+            gr.FillRegion(brush, result);
+            brush.Dispose();
+            result.Dispose();
+            gr.Dispose();
 
             pictureBox1.Image = dispBmp;
             
@@ -1274,6 +1282,7 @@ namespace CDviewer
 
             gr.DrawImage(_resized, offsetRect, offsetRect, GraphicsUnit.Pixel);
             pictureBox1.Image = dispBmp;
+            gr.Dispose();
 
             Application.UseWaitCursor = false;
             Cursor.Current = Cursors.Default;
@@ -1396,8 +1405,10 @@ namespace CDviewer
             if (_pageInfo.FileName.Substring(0, 5) == "_head") { MessageBox.Show("前の日はありません"); return; }
             if (_pageInfo.FileName.Substring(0, 4) == "help")
             {
+                // The newspaper pages follow the cover pages, if any, so the last of them is
+                // allFileCount - 1 entries after the first.
                 int allFileCount = Directory.GetFiles(Data_Dir, @"*-*").Length;
-                string lastDayFirstFileName_overHelp = Images[allFileCount].Substring(0, 8);
+                string lastDayFirstFileName_overHelp = Images[Images.FindIndex(n => n.Contains("-")) + allFileCount - 1].Substring(0, 8);
                 string[] FilePathInDir = System.IO.Directory.GetFiles(Data_Dir, lastDayFirstFileName_overHelp + "*");
                 Array.Sort(FilePathInDir);
                 this.LoadImage(FilePathInDir[0]);

@@ -86,6 +86,19 @@ namespace CDviewer.Tests
             return shown.GetPixel(shown.Width / 2, shown.Height / 2);
         }
 
+        /// <summary>The full-size page Form2 has read.</summary>
+        public static Bitmap Original(Form2 form)
+        {
+            return (Bitmap)typeof(Form2).GetField("_original", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>True once an image is disposed: GDI+ then refuses to tell its size.</summary>
+        public static bool Released(Image image)
+        {
+            try { return image.Width < 0; }
+            catch (ArgumentException) { return true; }
+        }
+
         public static String Title(Form2 form) { return form.Text.Replace(" - 日刊工業新聞縮刷版", ""); }
 
         /// <summary>Raises a control's Click, as a mouse click on it does.</summary>

@@ -77,8 +77,10 @@ namespace CDviewer.Tests
             Assert.IsFalse(prev.Visible);
             Assert.IsFalse(UI.MenuItem(form, "前のページへ移動").Enabled);
 
+            Bitmap cover = UI.Original(form);
             UI.Click(next);
             Assert.AreEqual("2013年11月14日 01ページ (001版)", UI.Title(form));
+            Assert.IsTrue(UI.Released(cover));
             Assert.IsTrue(prev.Visible && next.Visible);
             UI.Menu(form, "次のページへ移動");
             Assert.AreEqual("2013年11月14日 02ページ (001版)", UI.Title(form));
@@ -118,6 +120,13 @@ namespace CDviewer.Tests
             Assert.AreEqual(new[] { "前の日はありません" }, UI.Messages(() => UI.Menu(form, "前の日へ移動")));
             Assert.AreEqual("2013年11月14日 01ページ (001版)", UI.Title(form));
 
+            UI.Menu(form, "ヘルプへ移動");
+            UI.Menu(form, "前の日へ移動");
+            Assert.AreEqual("2013年11月15日 01ページ (001版)", UI.Title(form));
+
+            // Without a cover, too, the help page's previous day is the last day.
+            form.Dispose();
+            form = UI.Open(UI.Day1Page1, UI.Day1Page2, UI.Day2Page1, UI.Day2Page2, UI.Help);
             UI.Menu(form, "ヘルプへ移動");
             UI.Menu(form, "前の日へ移動");
             Assert.AreEqual("2013年11月15日 01ページ (001版)", UI.Title(form));
@@ -178,8 +187,10 @@ namespace CDviewer.Tests
             Panel panel = UI.Panel(form);
             double fit = Math.Min((double)panel.Width / UI.PageWidth, (double)panel.Height / UI.PageHeight);
             Assert.AreEqual(Width(fit), page.Image.Width, 1);
+            Image fitted = page.Image;
             UI.Click(form, "plusButton");
             Assert.AreEqual(Width(fit + 0.2), page.Image.Width, 1);
+            Assert.IsTrue(UI.Released(fitted));
             UI.Menu(form, "ズームイン");
             Assert.AreEqual(Width(fit + 0.4), page.Image.Width, 1);
             UI.Click(form, "minusButton");
