@@ -1405,10 +1405,8 @@ namespace CDviewer
             if (_pageInfo.FileName.Substring(0, 5) == "_head") { MessageBox.Show("前の日はありません"); return; }
             if (_pageInfo.FileName.Substring(0, 4) == "help")
             {
-                // The newspaper pages follow the cover pages, if any, so the last of them is
-                // allFileCount - 1 entries after the first.
-                int allFileCount = Directory.GetFiles(Data_Dir, @"*-*").Length;
-                string lastDayFirstFileName_overHelp = Images[Images.FindIndex(n => n.Contains("-")) + allFileCount - 1].Substring(0, 8);
+                // The last newspaper page ("*-*"), after any cover pages and before the help pages.
+                string lastDayFirstFileName_overHelp = Images.FindLast(n => n.Contains("-")).Substring(0, 8);
                 string[] FilePathInDir = System.IO.Directory.GetFiles(Data_Dir, lastDayFirstFileName_overHelp + "*");
                 Array.Sort(FilePathInDir);
                 this.LoadImage(FilePathInDir[0]);
