@@ -1406,15 +1406,15 @@ namespace CDviewer
             if (_pageInfo.FileName.Substring(0, 4) == "help")
             {
                 // The last newspaper page ("*-*"), after any cover pages and before the help pages.
-                string lastDayFirstFileName_overHelp = Images.FindLast(n => n.Contains("-")).Substring(0, 8);
-                string[] FilePathInDir = System.IO.Directory.GetFiles(Data_Dir, lastDayFirstFileName_overHelp + "*");
+                string lastDay = Images.FindLast(n => n.Contains("-")).Substring(0, 8);
+                string[] FilePathInDir = System.IO.Directory.GetFiles(Data_Dir, lastDay + "*");
                 Array.Sort(FilePathInDir);
                 this.LoadImage(FilePathInDir[0]);
                 return;
             }
             // The first 8 characters of a name are its day, so names must be at least 8 characters
             // long. Names of head and help pages are checked by their first 5 or 4 characters.
-            String _beforeDay = _pageInfo.FileName.Substring(0, 8); //20131114305M.nkn→20131114
+            String _nowDay = _pageInfo.FileName.Substring(0, 8); //20131114305M.nkn→20131114
             String _nowfileName = _pageInfo.FileName;
             int i = Images.IndexOf(_nowfileName) - 1;
             Boolean noLoaded = false;
@@ -1425,14 +1425,14 @@ namespace CDviewer
             {
                 // Scanning backward, the first name with another day is that day's last page. The
                 // directory is listed again to open its first page instead.
-                if (_beforeDay != Images[n].Substring(0, 8))
+                if (_nowDay != Images[n].Substring(0, 8))
                 {
                     if (Images[n].Substring(0, 5) != "_head")
                     {
-                        string firstPage = Images[n].Substring(0, 8);
+                        string prevDay = Images[n].Substring(0, 8);
                         // GetFiles returns full paths. Path.Combine in LoadImage keeps a rooted
                         // second argument as it is.
-                        string[] FilePathInDir = System.IO.Directory.GetFiles(Data_Dir, firstPage + "*");
+                        string[] FilePathInDir = System.IO.Directory.GetFiles(Data_Dir, prevDay + "*");
                         Array.Sort(FilePathInDir);
                         this.LoadImage(FilePathInDir[0]);
                         return;
@@ -1449,7 +1449,7 @@ namespace CDviewer
             // From the cover, the next day is the next entry.
             if (_pageInfo.FileName.Substring(0, 5) == "_head") { this.Page_Change_Next(); return; }
             if (_pageInfo.FileName.Substring(0, 4) == "help") { MessageBox.Show("次の日はありません"); return; }
-            String _nextDay = _pageInfo.FileName.Substring(0, 8); //20131114305M.nkn →　20131114
+            String _nowDay = _pageInfo.FileName.Substring(0, 8); //20131114305M.nkn →　20131114
             String _nowfileName = _pageInfo.FileName;
             int i = Images.IndexOf(_nowfileName) + 1;
             Boolean noLoaded = false;
@@ -1458,7 +1458,7 @@ namespace CDviewer
             {
                 // Scanning forward, the first name with another day is already that day's first
                 // page, because the list is sorted by name. Help pages count as the end.
-                if (_nextDay != Images[n].Substring(0, 8))
+                if (_nowDay != Images[n].Substring(0, 8))
                 {
                     if (Images[n].Substring(0, 4) != "help") { LoadImage(Images[n]); return; }
                     else { MessageBox.Show("次の日はありません"); return; }
