@@ -1415,9 +1415,7 @@ namespace CDviewer
             // The first 8 characters of a name are its day, so names must be at least 8 characters
             // long. Names of head and help pages are checked by their first 5 or 4 characters.
             String _nowDay = _pageInfo.FileName.Substring(0, 8); //20131114305M.nkn→20131114
-            String _nowfileName = _pageInfo.FileName;
-            int i = Images.IndexOf(_nowfileName) - 1;
-            Boolean noLoaded = false;
+            int i = Images.IndexOf(_pageInfo.FileName) - 1;
             // 1ファイル目がheadページでなければループの始点を一つ下げる
             if (!Regex.IsMatch(Images.First(), @"head")) { i++; }
 
@@ -1440,8 +1438,7 @@ namespace CDviewer
                     else { MessageBox.Show("前の日はありません"); return; }
                 }
             }
-            // noLoaded is never set, so reaching here always means no earlier day was found.
-            if (!noLoaded) { MessageBox.Show("前の日はありません"); }
+            MessageBox.Show("前の日はありません");
         }
 
         private void Page_Change_Day_Next()
@@ -1450,9 +1447,7 @@ namespace CDviewer
             if (_pageInfo.FileName.Substring(0, 5) == "_head") { this.Page_Change_Next(); return; }
             if (_pageInfo.FileName.Substring(0, 4) == "help") { MessageBox.Show("次の日はありません"); return; }
             String _nowDay = _pageInfo.FileName.Substring(0, 8); //20131114305M.nkn →　20131114
-            String _nowfileName = _pageInfo.FileName;
-            int i = Images.IndexOf(_nowfileName) + 1;
-            Boolean noLoaded = false;
+            int i = Images.IndexOf(_pageInfo.FileName) + 1;
 
             for (int n = i; n < Images.Count; n++)
             {
@@ -1464,7 +1459,7 @@ namespace CDviewer
                     else { MessageBox.Show("次の日はありません"); return; }
                 }
             }
-            if (!noLoaded) { MessageBox.Show("次の日はありません"); }
+            MessageBox.Show("次の日はありません");
         }
 
         private void ズームインToolStripMenuItem_Click(object sender, EventArgs e)
