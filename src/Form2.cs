@@ -43,15 +43,15 @@ namespace CDviewer
             public double calc最小ズーム率(Bitmap _original, Panel _panel) {
                 最小ズーム率 = 0.01;
                 if (_original == null) { return 最小ズーム率;}
-                if ((double)_panel.Width / (double)_original.Width <= (double)_panel.Height / (double)_original.Height) {
-                    最小ズーム率 = (double)_panel.Width / (double)_original.Width;
+                if ((double)_panel.Width / _original.Width <= (double)_panel.Height / _original.Height) {
+                    最小ズーム率 = (double)_panel.Width / _original.Width;
                 } else {
-                    最小ズーム率 = (double)_panel.Height / (double)_original.Height;
+                    最小ズーム率 = (double)_panel.Height / _original.Height;
                 }
                 return 最小ズーム率;
             }
             public double calc横幅合わせ(Bitmap _original, Panel _panel) {
-                ズーム率 = (double)_panel.Width / (double)_original.Width;
+                ズーム率 = (double)_panel.Width / _original.Width;
                 return ズーム率;
             }
         }
@@ -659,8 +659,8 @@ namespace CDviewer
         private void calc内接(out int Left, out int Top, out int Width, out int Height)
         {
             Top = 0; Left = 0;
-            double ratio_original = (double)_original.Width / (double)_original.Height;
-            double ratio_disp = (double)panel1.Width / (double)panel1.Height;
+            double ratio_original = (double)_original.Width / _original.Height;
+            double ratio_disp = (double)panel1.Width / panel1.Height;
             if (ratio_original >= ratio_disp)
             {
                 Width = panel1.Width;
@@ -807,10 +807,10 @@ namespace CDviewer
             if (smode == SIZE_MODE.original)
             {
                 double ratio = _zoomInfo.ズーム率;
-                result_Top = (int)((double)result_Top / ratio);
-                result_Left = (int)((double)result_Left / ratio);
-                result_Width = (int)((double)result_Width / ratio);
-                result_Height = (int)((double)result_Height / ratio);
+                result_Top = (int)(result_Top / ratio);
+                result_Left = (int)(result_Left / ratio);
+                result_Width = (int)(result_Width / ratio);
+                result_Height = (int)(result_Height / ratio);
             }
 
             return new Rectangle(result_Left, result_Top, result_Width, result_Height);
@@ -832,15 +832,14 @@ namespace CDviewer
         /// </summary>
         private Point getCursorPoint()
         {
-            int result_Y = 0;
             Point currentMousePoint = this.pictureBox1.PointToClient(Cursor.Position);
             if (panel1.ClientRectangle.Contains(panel1.PointToClient(Cursor.Position)))
             {
                 if (pictureBox1.ClientRectangle.Contains(currentMousePoint))
                 {
                     double ratio = this._zoomInfo.ズーム率;
-                    int result_X = (int)((double)currentMousePoint.X / ratio);
-                    result_Y = (int)((double)currentMousePoint.Y / ratio);
+                    int result_X = (int)(currentMousePoint.X / ratio);
+                    int result_Y = (int)(currentMousePoint.Y / ratio);
                     return new Point(result_X, result_Y);
                 }
             }
