@@ -1102,8 +1102,7 @@ namespace CDviewer
                 }
                 // Only parts with P1 are drawn. Parts with any other P value are parsed for
                 // validity and then skipped.
-                if (m.Groups[2].Value != "1") { }
-                else
+                if (m.Groups[2].Value == "1")
                 {
                     // Area coordinates are thousandths of the original page, scaled to the current
                     // zoom. Example: L0100020005000800 on a 2000x3000 page at zoom 0.5 gives x
