@@ -4,7 +4,6 @@ namespace CDviewer
     using System.Collections.Generic;
     using System.Linq;
     using System.Text.RegularExpressions;
-    using System.IO;
 
     public class PageInfo
     {
